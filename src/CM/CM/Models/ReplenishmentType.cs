@@ -1,0 +1,24 @@
+using System;
+
+using CM.Common;
+
+namespace CM.Models
+{
+    public class ReplenishmentType : Selectable
+    {
+        private String _type;
+
+        public String Type
+        {
+            get
+            {
+                return _type;
+            }
+            set
+            {
+                _type = value;
+                RaisePropertyChanged("Type");
+            }
+        }
+    }
+}
