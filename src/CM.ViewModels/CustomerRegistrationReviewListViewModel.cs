@@ -335,7 +335,7 @@ namespace CM.ViewModels
                 columns.Add(new ExcelGridTextColumn(Core.Proxy.Language.Get("Lang.HandlePerson"), "MANAGER_NAME"));
                 columns.Add(new ExcelGridTextColumn(Core.Proxy.Language.Get("Lang.Time"), "CREATE_DATE"));
 
-                var fw = new CM.Views.WIN.ExportWindow();
+                var fw = new ExportWindow();
                 (fw.DataContext as ExportViewModel).DataSouce = this.DataTable;
                 (fw.DataContext as ExportViewModel).Columns = columns;
                 (fw.DataContext as ExportViewModel).Name = Core.Proxy.Language.Get("Lang.CustomerRegistrationReview");

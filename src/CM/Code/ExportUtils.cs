@@ -172,7 +172,7 @@ namespace CM.Utils
             };
             if ((bool)ofDialog.ShowDialog())
             {
-                dt = ExcelHelper.ExcelToTable(ofDialog.FileName, mapping);
+                dt = ExcelHelper.ExcelToTable(ofDialog.FileName, mapping, null);
                 try
                 {
                     return dt;

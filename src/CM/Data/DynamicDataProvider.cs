@@ -3,10 +3,10 @@ using System.Data;
 using System.Text;
 using System.Collections.Generic;
 using Core.Proxy;
-using BRIVABEX.Models;
+using CM.Models;
 using System.Linq;
 
-namespace BRIVABEX.Data
+namespace CM.Data
 {
     public class DynamicDataProvider
     {

@@ -1,5 +1,4 @@
 using System;
-using Core.Models;
 
 namespace CM.Models
 {

@@ -1,5 +1,3 @@
-using CM.Common;
-using CM.VModels;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System;
 
-using CM.Common;
 
 namespace CM.Models
 {

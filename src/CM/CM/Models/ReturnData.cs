@@ -1,4 +1,3 @@
-using CM.Common;
 
 namespace CM.Models
 {

@@ -1,4 +1,3 @@
-using CM.Common;
 using System;
 
 namespace CM.Models

@@ -335,7 +335,7 @@ namespace CM.Utils
                     DataRow.Cells[j].CellStyle = CellStyle; 
                     sheet.AutoSizeColumn(j);
                     //开始匹配单元格宽度 
-                    int width = sheet.GetColumnWidth(j) / 256;
+                    int width = (int)sheet.GetColumnWidth(j) / 256;
                 //获取表格每一列的宽度
                 //下面会迭代比较宽度
                     for (int rowNum = 1; rowNum <= sheet.LastRowNum; rowNum++)

@@ -1,7 +1,6 @@
 using CM;
 using Microsoft.Practices.Prism.ViewModel;
 using Microsoft.Win32;
-using ICSharpCode.AvalonEdit;
 using System;
 using System.Data;
 using System.Diagnostics;

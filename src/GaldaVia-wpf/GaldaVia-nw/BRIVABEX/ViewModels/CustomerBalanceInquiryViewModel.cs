@@ -1,7 +1,6 @@
-using BRIVABEX.Converters;
-using BRIVABEX.Utils;
-using BRIVABEX.Views;
-using BRIVABEX.Views.WIN;
+using CM.Utils;
+using CM.Views;
+using CM.Views.WIN;
 using Core.Proxy;
 using Export;
 using Microsoft.Practices.Prism.Commands;
@@ -17,7 +16,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace BRIVABEX.ViewModels
+namespace CM.ViewModels
 {
     public class CustomerBalanceInquiryViewModel : NotificationObject
     {
@@ -278,9 +277,9 @@ namespace BRIVABEX.ViewModels
                 clientId = Core.Proxy.Converter.Convert<int?>(Row["CLIENT_ID"]);
                 paymentAccount = Core.Proxy.Converter.Convert<string>(Row["PAY_ACCOUNT"]);
                 AccountBalanceWindow accountBalanceWindow = new AccountBalanceWindow();
-                (accountBalanceWindow.DataContext as BRIVABEX.AccountBalanceViewModel).ClientId = clientId;
-                (accountBalanceWindow.DataContext as BRIVABEX.AccountBalanceViewModel).PaymentAccount = paymentAccount;
-                (accountBalanceWindow.DataContext as BRIVABEX.AccountBalanceViewModel).ClientAddress = Core.Proxy.Converter.Convert<string>(Row["ADDRESS"]);
+                (accountBalanceWindow.DataContext as CM.AccountBalanceViewModel).ClientId = clientId;
+                (accountBalanceWindow.DataContext as CM.AccountBalanceViewModel).PaymentAccount = paymentAccount;
+                (accountBalanceWindow.DataContext as CM.AccountBalanceViewModel).ClientAddress = Core.Proxy.Converter.Convert<string>(Row["ADDRESS"]);
                 accountBalanceWindow.ShowDialog();
             }
             else

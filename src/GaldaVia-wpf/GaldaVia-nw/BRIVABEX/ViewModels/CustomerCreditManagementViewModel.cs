@@ -1,6 +1,6 @@
-using BRIVABEX.Utils;
-using BRIVABEX.Views;
-using BRIVABEX.Views.WIN;
+using CM.Utils;
+using CM.Views;
+using CM.Views.WIN;
 using Core.Proxy;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
@@ -14,7 +14,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 
-namespace BRIVABEX.ViewModels
+namespace CM.ViewModels
 {
     public class CustomerCreditManagementViewModel : NotificationObject
     {
@@ -303,7 +303,7 @@ namespace BRIVABEX.ViewModels
             try
             {
                 //获取到所有被选中的id
-                var ids = DataTable.AsEnumerable().Where(i => bool.Parse(i["IsSelected"].ToString()) == true).Select(i => i["ID"].ToString()).ToList();
+                var ids = DataTable.AsEnumerable().Where(i => bool.Parse(i["IsSelected"].ToString()) == true).Select(i => i["CLIENTID"].ToString()).ToList();
                 if (ids.Count > 0)
                 {
                     MessageBoxResult messageBoxResult = MessageBox.Show(Language.Get("Lang.Alert.ConfirmDeleteSelected", "Lang.User"), Language.Get("Lang.Title.Alert"), MessageBoxButton.OKCancel, MessageBoxImage.Question);

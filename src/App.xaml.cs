@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace CM
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace CM.Views.WIN
+{
+    public partial class ReloadCacheWindow : Window
+    {
+        public ReloadCacheWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
