@@ -21,6 +21,15 @@ namespace CM.Tests
         }
 
         [Fact]
+        public void Week_SundayIsTheLastDay()
+        {
+            //2024-03-10 是星期日：周一 03-04 至周日 03-10
+            DateTime sunday = new DateTime(2024, 3, 10);
+            Assert.Equal(new DateTime(2024, 3, 4), DateUtils.GetTimeStartByType("Week", sunday));
+            Assert.Equal(sunday, DateUtils.GetTimeEndByType("Week", sunday));
+        }
+
+        [Fact]
         public void StartAndEndByType_UnknownTypeThrows()
         {
             Assert.Throws<Exception>(() => DateUtils.GetTimeStartByType("Day", Day));

@@ -46,6 +46,9 @@ namespace CM.Tests
             var networks = provider.ConnectedTrackNetwrok;
             Assert.Equal(new[] { Language.Get("Lang.None"), "UPS" }, networks.Rows.Cast<DataRow>().Select(r => (string)r["Name"]));
             Assert.Equal("https://www.ups.com", networks.Rows[1]["Website"]);
+            //名称为文字，值为代码
+            Assert.Equal(Language.Get("Lang.CheckIn"), provider.Action[0].Name);
+            Assert.Equal("INBOUND", provider.Action[0].Value);
         }
 
         [Fact]

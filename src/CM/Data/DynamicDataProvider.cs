@@ -708,12 +708,12 @@ namespace CM.Data
             get
             {
                 List<StringEntry> list = new List<StringEntry>();
-                list.Add(new StringEntry("INBOUND", Language.Get("Lang.CheckIn")));
-                list.Add(new StringEntry("OUTBOUND", Language.Get("Lang.CheckOut")));
-                list.Add(new StringEntry("SEND", Language.Get("Lang.SiteSending")));
-                list.Add(new StringEntry("RECEIVE", Language.Get("Lang.SiteReceiving")));
-                list.Add(new StringEntry("INTERCEPT", Language.Get("Lang.OrderIntercept")));
-                list.Add(new StringEntry("UNPAID", Language.Get("Lang.Arrears")));
+                list.Add(new StringEntry(Language.Get("Lang.CheckIn"), "INBOUND"));
+                list.Add(new StringEntry(Language.Get("Lang.CheckOut"), "OUTBOUND"));
+                list.Add(new StringEntry(Language.Get("Lang.SiteSending"), "SEND"));
+                list.Add(new StringEntry(Language.Get("Lang.SiteReceiving"), "RECEIVE"));
+                list.Add(new StringEntry(Language.Get("Lang.OrderIntercept"), "INTERCEPT"));
+                list.Add(new StringEntry(Language.Get("Lang.Arrears"), "UNPAID"));
                 return list;
             }
         }

@@ -114,7 +114,7 @@ namespace CM.ViewModels
                        c.name               client_name,
                        c.manager_name,
                        t.special_discount,
-                       decode(nvl(length(to_char(t.special_discount)),0),0,'✘','✔') special 
+                       decode(nvl(length(t.special_discount),0),0,'✘','✔') special 
                   from t_client_discount t
                   left join t_express_model m
                     on t.express_model_id = m.id

@@ -130,6 +130,7 @@ namespace CM.ViewModels
                                                                   left join t_client c
                                                                  inner join t_client_payment p
                                                                     on c.id = p.client_id
+                                                                   and p.bill_type is null
         
                                                                  on t.client_id = c.id
                                                                  where 1 = 1 {0}

@@ -13,7 +13,7 @@ namespace CM.Utils
             switch (TimeType)
             {
                 case "Week":
-                    return now.AddDays(-(int)now.DayOfWeek + 1);
+                    return now.AddDays(-((int)now.DayOfWeek + 6) % 7);
                 case "Month":
                     return now.AddDays(-now.Day + 1);
                 case "Season":
@@ -34,7 +34,7 @@ namespace CM.Utils
             switch (timeType)
             {
                 case "Week":
-                    return now.AddDays(7 - (int)now.DayOfWeek);
+                    return now.AddDays(6 - ((int)now.DayOfWeek + 6) % 7);
                 case "Month":
                     DateTime month = now.AddMonths(1);
                     month = month.AddDays(-now.AddMonths(1).Day + 1);

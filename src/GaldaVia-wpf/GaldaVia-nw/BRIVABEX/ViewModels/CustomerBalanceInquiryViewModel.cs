@@ -155,23 +155,23 @@ namespace CM.ViewModels
 
                 if (!string.IsNullOrEmpty(this.ManagerMent))
                 {
-                    where += string.Format("and manager_name like '%'||?||'%'");
+                    where += string.Format(" and manager_name like '%'||?||'%'");
                     parameters.Add(this.ManagerMent);
                 }
                 if (!string.IsNullOrEmpty(this.SettlerName))
                 {
-                    where += string.Format("and settler_name=?");
+                    where += string.Format(" and settler_name=?");
                     parameters.Add(this.SettlerName);
                 }
                 var Q_Client = UserPermition.HasPermition("Q_Client");
                 if (Q_Client)
                 {
-                    where += string.Format("and manager_name=? ");
+                    where += string.Format(" and manager_name=? ");
                     parameters.Add(Environmental.Name);
                 }
                 if (IsArrears)
                 {
-                    arrear_where += string.Format("and total_arrears>0 ");
+                    arrear_where += string.Format(" and total_arrears>0 ");
                 }
                 var sql = $@"
                                            select *

@@ -230,7 +230,7 @@ namespace CM.ViewModels
 	                                            left join (
 		                                            select
 			                                            cb.client_id,
-			                                            sum (cb.bill_amount) bill_amount,
+			                                            sum (bi.amount) bill_amount,
 			                                            count (bi. id) cnt
 		                                            from
 			                                            t_client_bill cb,
