@@ -105,14 +105,14 @@ namespace CM.ViewModels
 
                 if (Sdate != null)
                 {
-                    string s = Sdate.ToString().Substring(0, Sdate.ToString().Length - 8).Replace("/", "-").Trim();
+                    string s = Sdate.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                     sqlConditional += " AND trunc(T .CREATE_DATE)>=TO_DATE(?,'yyyy-MM-dd')";
                     parameters.Add(s);
                 }
 
                 if (Edate != null)
                 {
-                    string e = Edate.ToString().Substring(0, Edate.ToString().Length - 8).Replace("/", "-").Trim();
+                    string e = Edate.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                     sqlConditional += "AND trunc(T .CREATE_DATE)<=TO_DATE(?,'yyyy-MM-dd')";
                     parameters.Add(e);
                 }
@@ -150,10 +150,6 @@ namespace CM.ViewModels
                     {
                         try
                         {
-                            if (this.DataTable != null)
-                            {
-                                this.DataTable.Clear();
-                            }
                             IsLoading = true;
 
                             var dt = DataRequest.Query(sql, parameters.ToArray(), DataColumnUtils.IsSelectedDefaultFalse, true);
@@ -174,6 +170,10 @@ namespace CM.ViewModels
                         this.IsLoading = false;
 
                     };
+                    if (this.DataTable != null)
+                    {
+                        this.DataTable.Clear();
+                    }
                     bw.RunWorkerAsync();
                 }
 
@@ -282,8 +282,6 @@ namespace CM.ViewModels
                 if (r.Status == "success")
                 {
                     Toast.Show(Core.Proxy.Language.Get("Lang.UpdateSuccess"));
-
-                    Query();
                 }
                 else
                 {
@@ -293,6 +291,7 @@ namespace CM.ViewModels
                 }
 
             }
+            Query();
 
         }
 

@@ -20,7 +20,6 @@ namespace Core.Proxy
                     case "/client/delete": return Delete("t_client", JArray.Parse(json).Select(i => i["id"]));
                     case "/client/discount": return SaveDiscount(JObject.Parse(json));
                     case "/client/discount/delete": return Delete("t_client_discount", JObject.Parse(json)["Ids"]);
-                    case "/user/delete": return Delete("t_user", JArray.Parse(json).Select(i => i["id"]));
                     case "/fm/findPayAccount": return FindPayAccount(JObject.Parse(json));
                     case "/data/config/privder/api": return ConnectedServiceProvider();
                     case "/data/config/tracking/network": return ConnectedTrackingNetwork();

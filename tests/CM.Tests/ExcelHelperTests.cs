@@ -80,5 +80,25 @@ namespace CM.Tests
             ExcelHelper.TableToExcel(Table(), file);
             Assert.False(File.Exists(file));
         }
+
+        [Fact]
+        public void TableToExcel_Xls_ManyCellsAndLongText()
+        {
+            var dt = new DataTable();
+            for (int j = 0; j < 250; j++)
+            {
+                dt.Columns.Add("C" + j);
+            }
+            for (int i = 0; i < 20; i++)
+            {
+                dt.Rows.Add(new object[] { new string('x', 300) });
+            }
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
+            ExcelHelper.TableToExcel(dt, file);
+
+            var lines = ReadBack(file, out string sheetName);
+            Assert.Equal(21, lines.Count);
+            Assert.Equal(new string('x', 300), lines[20][0]);
+        }
     }
 }

@@ -66,7 +66,9 @@ namespace CM.Utils
                                 //判断是否需要导出数据行
                                 if (dt.Columns[j].ColumnName.ToString() != "IsSelected")
                                 {
-                                    data += dt.Rows[i][j].ToString();
+                                    string value = dt.Rows[i][j].ToString();
+                                    //含逗号、引号或换行的值加引号
+                                    data += value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
                                     if (j < dt.Columns.Count - 1)
                                     {
                                         data += ",";
@@ -86,7 +88,8 @@ namespace CM.Utils
                 catch (Exception ex)
                 {
                     string message = ex.Message;
-                    return true;
+                    MessageBox.Show(Language.Get("Lang.ExportFailed") + ":" + message);
+                    return false;
                 }
             }
             b = true;

@@ -163,6 +163,11 @@ namespace CM.ViewModels
 
         public void AddLine()
         {
+            if (DataTable == null)
+            {
+                MessageBox.Show(Language.Get("Lang.Alert.Required", "Lang.Client"));
+                return;
+            }
             DataRow dataRow = DataTable.NewRow();
             DataTable.Rows.Add(dataRow);
             DataTable = DataTable.DefaultView.ToTable();
@@ -170,6 +175,11 @@ namespace CM.ViewModels
 
         public void DeleteLine()
         {
+            if (DataTable == null)
+            {
+                MessageBox.Show(Language.Get("Lang.PleaseCheckTheData"));
+                return;
+            }
             List<DataRow> list = new List<DataRow>();
             foreach (DataRow dr in DataTable.Rows)
             {

@@ -210,7 +210,6 @@ namespace CM.ViewModels
                     {
                         try
                         {
-                        DataTable?.Clear();
                         IsLoading = true;
                         DataTable dataTable = DataRequest.Query(sql, parameters.ToArray(), DataColumnUtils.IsSelectedDefaultFalse, true);
                             e.Result = dataTable;
@@ -225,6 +224,7 @@ namespace CM.ViewModels
                         DataTable = e.Result as DataTable;
                         IsLoading = false;
                     };
+                    DataTable?.Clear();
                     backgroundWorker.RunWorkerAsync();
                 }
             }
@@ -264,7 +264,7 @@ namespace CM.ViewModels
         }
         public void Delete()
         {
-            List<System.Data.DataRow> dataRowList = DataTable.AsEnumerable().Where((i) => bool.Parse(i["IsSelected"].ToString())).ToList();
+            List<System.Data.DataRow> dataRowList = DataTable?.AsEnumerable().Where((i) => bool.Parse(i["IsSelected"].ToString())).ToList() ?? new List<System.Data.DataRow>();
             if (dataRowList.Count > 0)
             {
                 MessageBoxResult result = MessageBox.Show(Language.Get("Lang.Alert.ConfirmDeleteSelected", "Lang.Discount"), Language.Get("Lang.Title.Alert"), MessageBoxButton.OKCancel, MessageBoxImage.Question);

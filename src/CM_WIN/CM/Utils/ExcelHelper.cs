@@ -121,7 +121,7 @@ namespace CM.Utils
                         bool hasValue = false;
                         foreach (int j in cols)
                         {
-                            drNew[j] = GetValue(sheet.GetRow(i).GetCell(j));
+                            drNew[j] = GetValue(sheet.GetRow(i)?.GetCell(j));
                             if (drNew[j] != null && drNew[j].ToString() != string.Empty)
                             {
                                 hasValue = true;
@@ -224,7 +224,7 @@ namespace CM.Utils
                                 }
                                 else
                                 {
-                                    drNew[j] = GetValue(data.GetRow(i).GetCell(j));
+                                    drNew[j] = GetValue(data.GetRow(i)?.GetCell(j));
                                 }
                                 if (drNew[j] != null && drNew[j].ToString() != string.Empty)
                                 {
@@ -312,6 +312,14 @@ namespace CM.Utils
                 ICell cell = headerRow.CreateCell(i);
                 cell.SetCellValue(dt.Columns[i].ColumnName);
             }
+            //创建单元格格式
+            ICellStyle CellStyle = workbook.CreateCellStyle(); 
+            //对单元格的格式初始化
+            IFont font = workbook.CreateFont(); 
+            font.FontHeightInPoints = 12;
+            //12号字体
+            CellStyle.SetFont(font);
+            //将字体格式导入
             //生成每个表格成员
             for (int i = 0; i < dt.Rows.Count; ++i)
             {
@@ -323,14 +331,6 @@ namespace CM.Utils
                 {
                     ICell DataCell = DataRow.CreateCell(j);
                     DataCell.SetCellValue(dt.Rows[i][j].ToString());
-                    //创建单元格格式
-                    ICellStyle CellStyle = workbook.CreateCellStyle(); 
-                    //对单元格的格式初始化
-                    IFont font = workbook.CreateFont(); 
-                    font.FontHeightInPoints = 12;
-                    //12号字体
-                    CellStyle.SetFont(font);
-                    //将字体格式导入
                     //源程序会把格式默认继承表头，下面语句消除省事儿了 
                     DataRow.Cells[j].CellStyle = CellStyle; 
                     sheet.AutoSizeColumn(j);
@@ -367,7 +367,7 @@ namespace CM.Utils
                     //forfor循环迭代到最后，获得长度最长的值，保证该列可以完全加载
                 } 
                 }
-                sheet.SetColumnWidth(j, width * 270);
+                sheet.SetColumnWidth(j, Math.Min(width * 270, 255 * 256));
                 //处理之后，重新赋值 
                     }
             }

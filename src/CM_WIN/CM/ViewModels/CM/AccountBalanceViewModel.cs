@@ -86,7 +86,12 @@ namespace CM.ViewModels.CM
                     {
                         AccountBalance = findPayAccount.Data.ToString();
                         PaymentAccount = PaymentAccount;
-                    }    
+                    }
+                    else
+                    {
+                        AccountBalance = null;
+                        MessageBox.Show("查询失败" + "\r\n" + findPayAccount.Message);
+                    }
                 } 
             } catch (Exception ex) 
             {

@@ -242,7 +242,6 @@ namespace CM.ViewModels
                     {
                         try
                         {
-                            this.DataTable?.Clear();
                             this.IsLoading = true;
                             var dt = DataRequest.Query(sql, parameters.ToArray(), DataColumnUtils.IsSelectedDefaultFalse, true);
                             e.Result = dt;
@@ -258,6 +257,7 @@ namespace CM.ViewModels
 
                         this.IsLoading = false;
                     };
+                    this.DataTable?.Clear();
                     bw.RunWorkerAsync();
                 }
 

@@ -251,7 +251,6 @@ namespace CM.ViewModels
                     {
                         try
                         {
-                            this.DataTable?.Clear();
                             this.IsLoading = true;
                             var dt = DataRequest.Query(sql, parameters.ToArray(), DataColumnUtils.IsSelectedDefaultFalse, true);
                             e.Result = dt;
@@ -267,6 +266,7 @@ namespace CM.ViewModels
 
                         this.IsLoading = false;
                     };
+                    this.DataTable?.Clear();
                     bw.RunWorkerAsync();
                 }
 
@@ -306,7 +306,7 @@ namespace CM.ViewModels
                 var ids = DataTable.AsEnumerable().Where(i => bool.Parse(i["IsSelected"].ToString()) == true).Select(i => i["CLIENTID"].ToString()).ToList();
                 if (ids.Count > 0)
                 {
-                    MessageBoxResult messageBoxResult = MessageBox.Show(Language.Get("Lang.Alert.ConfirmDeleteSelected", "Lang.User"), Language.Get("Lang.Title.Alert"), MessageBoxButton.OKCancel, MessageBoxImage.Question);
+                    MessageBoxResult messageBoxResult = MessageBox.Show(Language.Get("Lang.Alert.ConfirmDeleteSelected", "Lang.Client"), Language.Get("Lang.Title.Alert"), MessageBoxButton.OKCancel, MessageBoxImage.Question);
                     if (messageBoxResult == MessageBoxResult.OK)
                     {
                         List<object> list = new List<object>();
@@ -320,7 +320,7 @@ namespace CM.ViewModels
                         try
                         {
                             var body = JsonConvert.SerializeObject(list);
-                            var result = Core.Proxy.DataRequest.Post<int?>("/user/delete", body, 300000, true);
+                            var result = Core.Proxy.DataRequest.Post<int?>("/client/delete", body, 300000, true);
 
                             if (result.Status == "success")
                             {
