@@ -152,8 +152,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.ExpressModel");
-            var sql1 = @"
+            var id = Language.Get("Lang.ExpressModel");
+            var sql = @"
                     select t.id,
                             t.code,
                             t.name,
@@ -174,22 +174,22 @@ namespace CM.Data
                             t.modify_user,
                             t.modify_date
                         from t_express_model t order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                ExpressModel = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                ExpressModel = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return ExpressModel;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
           /// <summary>
@@ -200,8 +200,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.Role");
-            var sql1 = @"
+            var id = Language.Get("Lang.Role");
+            var sql = @"
             select t.id,
                     t.name,
                     t.description,
@@ -212,22 +212,22 @@ namespace CM.Data
                     t.modify_date,
                     t.status
                 from t_role t where status = 1 order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                Role = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                Role = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return Role;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -239,8 +239,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.Organization");
-            var sql1 = @"
+            var id = Language.Get("Lang.Organization");
+            var sql = @"
                 select t.id,
                         t.name,
                         t.alias,
@@ -256,22 +256,22 @@ namespace CM.Data
                         t.memo
                     from t_organization t
                     where t.status = 1 order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                Organization = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                Organization = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return Organization;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -283,8 +283,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.ServiceProvider");
-            var sql1 = @"
+            var id = Language.Get("Lang.ServiceProvider");
+            var sql = @"
                     select t.id,
                             t.name,
                             t.address,
@@ -294,22 +294,22 @@ namespace CM.Data
                             t.status,
                             t.memo
                     from t_service_provider t order by nlssort(name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                ServiceProvider = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                ServiceProvider = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return ServiceProvider;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -321,24 +321,24 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.ReplenishmentType");
-            var sql1 = "select distinct(type) TYPE FROM t_charge order by nlssort(type,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            var id = Language.Get("Lang.ReplenishmentType");
+            var sql = "select distinct(type) TYPE FROM t_charge order by nlssort(type,'NLS_SORT=SCHINESE_PINYIN_M')";
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                ReplenishmentType = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                ReplenishmentType = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return ReplenishmentType;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -350,8 +350,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.ServiceType");
-            var sql1 = @"
+            var id = Language.Get("Lang.ServiceType");
+            var sql = @"
                 select t.id,
                         t.name,
                         t.create_user,
@@ -364,22 +364,22 @@ namespace CM.Data
                         t.service_provider_id
                     from t_service_type t
                     where status = 1 order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                ServiceType = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                ServiceType = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return ServiceType;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -391,8 +391,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.SortingRule");
-            var sql1 = @"
+            var id = Language.Get("Lang.SortingRule");
+            var sql = @"
                 select t.id,
                         t.name,
                         t.description,
@@ -404,22 +404,22 @@ namespace CM.Data
                         t.modify_date
                     from t_sorting_rule t
                     where t.status = 1 order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                SortingRule = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                SortingRule = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return SortingRule;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -431,8 +431,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.PriceList");
-            var sql1 = @"
+            var id = Language.Get("Lang.PriceList");
+            var sql = @"
             select t.id,
                     t.name,
                     t.customs_fee,
@@ -446,22 +446,22 @@ namespace CM.Data
                     t.memo
                 from t_price t
                 where t.status = 1 and t.type=1 order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                Price = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                Price = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return Price;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -473,8 +473,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.PriceList");
-            var sql1 = @"
+            var id = Language.Get("Lang.PriceList");
+            var sql = @"
             select t.id,
                     t.name,
                     t.customs_fee,
@@ -488,22 +488,22 @@ namespace CM.Data
                     t.memo
                 from t_price t
                 where t.status = 1 and t.type=2 order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                SupplierCost = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                SupplierCost = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return SupplierCost;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -515,24 +515,24 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.Currency");
-            var sql1 = "select t.name, t.exchange_rate from t_currency t order by t.name";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            var id = Language.Get("Lang.Currency");
+            var sql = "select t.name, t.exchange_rate from t_currency t order by t.name";
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                Currency = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                Currency = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return Currency;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -544,24 +544,24 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.Schedule");
-            var sql1 = "select t.key,t.value from t_config t where t.key like 'JOB.%'";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            var id = Language.Get("Lang.Schedule");
+            var sql = "select t.key,t.value from t_config t where t.key like 'JOB.%'";
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                Schedule = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                Schedule = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return Schedule;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -574,30 +574,30 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.User");
-            var sql1 = @"select
+            var id = Language.Get("Lang.User");
+            var sql = @"select
                             u.id,
                             u.account,
                             u.name,
                             u.create_date
                             from t_user u
                             order by nlssort(u.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                User = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                User = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return User;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -609,8 +609,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.Client");
-            var sql1 = @"
+            var id = Language.Get("Lang.Client");
+            var sql = @"
                     select u.id,
                            u.name,
                            u.create_date,
@@ -641,22 +641,22 @@ namespace CM.Data
                       from t_client u
                      where u.status = 2  and u.name is not null
                      order by nlssort(u.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                Client = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                Client = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return Client;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -669,32 +669,32 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.ServiceProvider");
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            var id = Language.Get("Lang.ServiceProvider");
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
                 var result = DataRequest.Post<List<ServiceProviderConnectionMessage>>("/data/config/privder/api", "", 300000, true);
                 if (result.Status == "success")
                 {
                     ConnectedServiceProvider = result.Data;
-                    Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                    Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                     return ConnectedServiceProvider;
                 }
                 else
                 {
-                    Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed));
+                    Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed));
                     return null;
                 }
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -707,8 +707,8 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.TrackingNetwork");
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            var id = Language.Get("Lang.TrackingNetwork");
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
                 ConnectedTrackNetwrok = new DataTable();
@@ -735,24 +735,24 @@ namespace CM.Data
                         dr["Website"] = Converter.Convert<string>(item.Value.ToString());
                         ConnectedTrackNetwrok.Rows.Add(dr);
                     }
-                    Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                    Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                     return Converter.Convert<DataTable>(ConnectedTrackNetwrok);
                 }
                 else
                 {
-                    Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed));
+                    Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed));
                     return null;
                 }
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -764,26 +764,26 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.Grouping");
-            var sql1 = @" select distinct (t.express_model_group) name
+            var id = Language.Get("Lang.Grouping");
+            var sql = @" select distinct (t.express_model_group) name
                                          from t_express_model t
                                         where t.express_model_group is not null order by nlssort(t.express_model_group,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                ExpressModelGroup = DataRequest.Query(sql1, true);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                ExpressModelGroup = DataRequest.Query(sql, true);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return ExpressModelGroup;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -795,24 +795,24 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.Des");
-            var sql1 = "select t.id,t.name,t.postcode_expression,t.phone_expression,t.code,t.alias from t_des t where t.status = 1 order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            var id = Language.Get("Lang.Des");
+            var sql = "select t.id,t.name,t.postcode_expression,t.phone_expression,t.code,t.alias from t_des t where t.status = 1 order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                Destination = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                Destination = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return Destination;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
 
@@ -824,27 +824,27 @@ namespace CM.Data
         {
             var sw = new Stopwatch();
             sw.Start();
-            var event1 = Language.Get("Lang.OrderTrack");
-            var sql1 = @"select t.id, t.code, t.name, t.alias, t.tracking_status
+            var id = Language.Get("Lang.OrderTrack");
+            var sql = @"select t.id, t.code, t.name, t.alias, t.tracking_status
                                   from t_tracking_config t
                                  where 1 = 1
                                  order by nlssort(t.name,'NLS_SORT=SCHINESE_PINYIN_M')";
-            Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Start));
+            Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                OrderTrack = DataRequest.Query(sql1, DataColumnUtils.IsSelectedDefaultFalse);
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Success));
+                OrderTrack = DataRequest.Query(sql, DataColumnUtils.IsSelectedDefaultFalse);
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                 return OrderTrack;
             }
             catch (Exception ex)
             {
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Failed, ex.Message));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Failed, ex.Message));
                 return null;
             }
             finally
             {
                 sw.Stop();
-                Info(new LoadingEvent(event1, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
+                Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Finish, sw.ElapsedMilliseconds));
             }
         }
     }
