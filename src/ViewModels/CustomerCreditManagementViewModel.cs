@@ -50,14 +50,14 @@ namespace CM.ViewModels
             }
         }
 
-        private string _managerMent;
-        public string ManagerMent
+        private string _managerName;
+        public string ManagerName
         {
-            get { return _managerMent; }
+            get { return _managerName; }
             set
             {
-                _managerMent = value;
-                RaisePropertyChanged("ManagerMent");
+                _managerName = value;
+                RaisePropertyChanged("ManagerName");
             }
         }
 
@@ -167,10 +167,10 @@ namespace CM.ViewModels
 
                 }
 
-                if (!string.IsNullOrEmpty(this.ManagerMent))
+                if (!string.IsNullOrEmpty(this.ManagerName))
                 {
                     where += string.Format($" and t.manager_name=?");
-                    parameters.Add(this.ManagerMent);
+                    parameters.Add(this.ManagerName);
                 }
                 if (!string.IsNullOrEmpty(this.SettlerName))
                 {

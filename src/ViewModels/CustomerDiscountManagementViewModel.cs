@@ -61,11 +61,11 @@ namespace CM.ViewModels
             set { _clientName = value; RaisePropertyChanged("ClientName"); }
         }
 
-        private string _managerMent;
-        public string ManagerMent
+        private string _managerName;
+        public string ManagerName
         {
-            get { return _managerMent; }
-            set { _managerMent = value; RaisePropertyChanged("ManagerMent"); }
+            get { return _managerName; }
+            set { _managerName = value; RaisePropertyChanged("ManagerName"); }
         }
 
         private bool _isLoading = false;
@@ -186,10 +186,10 @@ namespace CM.ViewModels
                     appendSql += string.Format("and upper(c.name)  like '%'||?||'%'");
                     parameters.Add(ClientName.ToUpper());
                 }
-                if (!string.IsNullOrEmpty(ManagerMent))
+                if (!string.IsNullOrEmpty(ManagerName))
                 {
                     appendSql += string.Format("and c.manager_name like'%'||?||'%'");
-                    parameters.Add(ManagerMent);
+                    parameters.Add(ManagerName);
                 }
                 //业务员只能查询自己的记录
                 bool isCanViewAll = UserPermition.HasPermition("Q_Client");

@@ -52,8 +52,8 @@ namespace CM.ViewModels
         public string MobilePhone { get => _mobilePhone; set { _mobilePhone = value; RaisePropertyChanged("MobilePhone"); } }
         private string email;
         public string Email { get => email; set { email = value; RaisePropertyChanged("Email"); } }
-        private string manageName;
-        public string ManageName { get => manageName; set { manageName = value; RaisePropertyChanged("ManageName"); } }
+        private string managerName;
+        public string ManagerName { get => managerName; set { managerName = value; RaisePropertyChanged("ManagerName"); } }
         private string name;
         public string Name { get => name; set { name = value; RaisePropertyChanged("Name"); } }
         private DateTime? sdate;
@@ -100,7 +100,7 @@ namespace CM.ViewModels
 
                 if (!string.IsNullOrEmpty(MobilePhone)) { sqlConditional += string.Format("AND T .MOBILE_PHONE=? "); parameters.Add(MobilePhone); }
                 if (!string.IsNullOrEmpty(Email)) { sqlConditional += string.Format("AND T .EMAIL=? "); parameters.Add(Email); }
-                if (!string.IsNullOrEmpty(ManageName)) { sqlConditional += string.Format("AND T .MANAGER_NAME=? "); parameters.Add(ManageName); }
+                if (!string.IsNullOrEmpty(ManagerName)) { sqlConditional += string.Format("AND T .MANAGER_NAME=? "); parameters.Add(ManagerName); }
                 if (!string.IsNullOrEmpty(Name)) { sqlConditional += string.Format("AND (T .NAME like '%'||?||'%')"); parameters.Add(Name); }
 
                 if (Sdate != null)
