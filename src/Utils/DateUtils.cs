@@ -8,9 +8,9 @@ namespace CM.Utils
         /// <summary>
         /// 根据时间类型获取时间(开始)
         /// </summary>
-        public static DateTime GetTimeStartByType(string TimeType, DateTime now)
+        public static DateTime GetTimeStartByType(string timeType, DateTime now)
         {
-            switch (TimeType)
+            switch (timeType)
             {
                 case "Week":
                     return now.AddDays(-((int)now.DayOfWeek + 6) % 7);
@@ -56,8 +56,8 @@ namespace CM.Utils
         /// 依据时间格式获取当前时间
         /// </summary>
         /// <param name="time">时间关键字或时间字符串</param>
-        /// <param name="fomart">时间格式</param>
-        public static DateTime? GetTime(string time, string fomart = "yyyy-MM-dd")
+        /// <param name="format">时间格式</param>
+        public static DateTime? GetTime(string time, string format = "yyyy-MM-dd")
         {
             if (time == null)
                 return null;
@@ -136,7 +136,7 @@ namespace CM.Utils
                 try
                 {
                     DateTime dateTime = DateTime.Now;
-                    if (DateTime.TryParseExact(time, fomart, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime))
+                    if (DateTime.TryParseExact(time, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateTime))
                     {
                         return dateTime;
                     }

@@ -40,7 +40,7 @@ namespace CM.ViewModels
             _template.Columns.Add("ID", typeof(int));
             _template.Columns.Add("NAME", typeof(string));
             _template.Columns.Add("EMAIL", typeof(string));
-            _template.Columns.Add("MOBLIE_PHONE", typeof(string));
+            _template.Columns.Add("MOBILE_PHONE", typeof(string));
             _template.Columns.Add("MANAGER_NAME", typeof(string));
             _template.Columns.Add("CREATE_DATE", typeof(string));
 
@@ -83,7 +83,7 @@ namespace CM.ViewModels
                             row["ID"] = item.Id;
                             row["NAME"] = item.Name;
                             row["EMAIL"] = item.Email;
-                            row["MOBLIE_PHONE"] = item.MobilePhone;
+                            row["MOBILE_PHONE"] = item.MobilePhone;
                             row["MANAGER_NAME"] = item.ManagerName;
                             row["CREATE_DATE"] = item.CreateDate == null ? "" : ((DateTime)item.CreateDate).ToString("yyyy-MM-dd");
                             row["IsSelected"] = false;

@@ -329,7 +329,7 @@ namespace CM.ViewModels
             columns.Add(new ExcelGridTextColumn(Language.Get("Lang.CustomerBalance"), "AMOUNT"));
             columns.Add(new ExcelGridTextColumn(Language.Get("Lang.UpdateTime"), "UPDATE_DATE"));
             var window = new ExportWindow();
-            (window.DataContext as ViewModels.WIN.ExportViewModel).DataSouce = DataTable;
+            (window.DataContext as ViewModels.WIN.ExportViewModel).DataSource = DataTable;
             (window.DataContext as ViewModels.WIN.ExportViewModel).Columns = columns;
             (window.DataContext as ViewModels.WIN.ExportViewModel).Name = Language.Get("Lang.ClientAmount");
             window.Show();

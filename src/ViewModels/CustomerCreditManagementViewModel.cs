@@ -134,7 +134,7 @@ namespace CM.ViewModels
         {
             QueryCommand = new DelegateCommand(Query);
             DeleteCommand = new DelegateCommand(Delete);
-            UpdateCommand = new DelegateCommand(update);
+            UpdateCommand = new DelegateCommand(Update);
             ClientCommand = new DelegateCommand(Client);
         }
 
@@ -276,7 +276,7 @@ namespace CM.ViewModels
                 MessageBox.Show(ex.Message);
             }
         }
-        public void update()
+        public void Update()
         {
             int? clientId = null;
 

@@ -84,8 +84,8 @@ namespace CM.ViewModels
                 ClientAuditingAuth = "Collapsed";
             }
             QueryCommand = new DelegateCommand(new Action(Query));
-            UpdateCommand = new DelegateCommand<Window>(new Action<Window>(update));
-            UpdateAndSaveCommand = new DelegateCommand<Window>(new Action<Window>(updateAndsave));
+            UpdateCommand = new DelegateCommand<Window>(new Action<Window>(Update));
+            UpdateAndSaveCommand = new DelegateCommand<Window>(new Action<Window>(UpdateAndSave));
             CloseCommand = new DelegateCommand<Window>(new Action<Window>(Close));
         }
         /// <summary>
@@ -131,7 +131,7 @@ namespace CM.ViewModels
         /// <summary>
         /// 修改
         /// </summary>
-        public void update(Window win)
+        public void Update(Window win)
         {
 
             if (Data == null)
@@ -184,7 +184,7 @@ namespace CM.ViewModels
                 MessageBox.Show(ex.Message);
             }
         }
-        public void updateAndsave(Window win)
+        public void UpdateAndSave(Window win)
         {
             if (Data == null)
             {

@@ -335,7 +335,7 @@ namespace CM.ViewModels
                 columns.Add(new ExcelGridTextColumn(Core.Proxy.Language.Get("Lang.Time"), "CREATE_DATE"));
 
                 var fw = new ExportWindow();
-                (fw.DataContext as ExportViewModel).DataSouce = this.DataTable;
+                (fw.DataContext as ExportViewModel).DataSource = this.DataTable;
                 (fw.DataContext as ExportViewModel).Columns = columns;
                 (fw.DataContext as ExportViewModel).Name = Core.Proxy.Language.Get("Lang.CustomerRegistrationReview");
                 fw.Show();

@@ -54,7 +54,7 @@ namespace CM.ViewModels
                     {
                         if (e.Type == LoadingEvent.LoadingEventType.Success)
                         {
-                            i.IsSeccess = true;
+                            i.IsSuccess = true;
                             i.Status = "✔";
                         }
                         else if (e.Type == LoadingEvent.LoadingEventType.Failed)
@@ -84,7 +84,7 @@ namespace CM.ViewModels
             private string _status;
             public string Status { get => _status; set { _status = value; RaisePropertyChanged("Status"); } }
             private bool? _isSuccess;
-            public bool? IsSeccess { get => _isSuccess; set { _isSuccess = value; RaisePropertyChanged("IsSeccess"); } }
+            public bool? IsSuccess { get => _isSuccess; set { _isSuccess = value; RaisePropertyChanged("IsSuccess"); } }
             private bool? _isFailed;
             public bool? IsFailed { get => _isFailed; set { _isFailed = value; RaisePropertyChanged("IsFailed"); } }
             private bool? _isFinish;

@@ -46,8 +46,8 @@ namespace CM.ViewModels
                 ClientBalanceAuth = "Collapsed";
             }
             QueryCommand = new DelegateCommand(Query);
-            UpdateCommand = new DelegateCommand<Window>(update);
-            CloseCommand = new DelegateCommand<Window>(CloseWindown);
+            UpdateCommand = new DelegateCommand<Window>(Update);
+            CloseCommand = new DelegateCommand<Window>(Close);
         }
         public void Query()
         {
@@ -69,7 +69,7 @@ namespace CM.ViewModels
                 MessageBox.Show(ex.Message);
             }
         }
-        public void update(Window win)
+        public void Update(Window win)
         {
             if (this.Data != null)
             {
@@ -105,7 +105,7 @@ namespace CM.ViewModels
                 }
             }
         }
-        public void CloseWindown(Window win)
+        public void Close(Window win)
         {
             win.Close();
         }

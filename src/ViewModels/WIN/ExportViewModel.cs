@@ -15,7 +15,7 @@ namespace CM.ViewModels.WIN
 {
     public class ExportViewModel : NotificationObject
     {
-        public DataTable _dataSouce;
+        public DataTable _dataSource;
         public List<ExcelGridTextColumn> _columns;
         public string _name;
         public string _localDirectory;
@@ -28,13 +28,13 @@ namespace CM.ViewModels.WIN
         public DelegateCommand<Window> SaveCommand { get; set; }
         public DelegateCommand<Window> CancelCommand { get; set; }
 
-        public DataTable DataSouce
+        public DataTable DataSource
         {
-            get { return _dataSouce; }
+            get { return _dataSource; }
             set
             {
-                _dataSouce = value;
-                this.RaisePropertyChanged("DataSouce");
+                _dataSource = value;
+                this.RaisePropertyChanged("DataSource");
             }
         }
 
@@ -170,7 +170,7 @@ namespace CM.ViewModels.WIN
         //确认按钮点击
         public void Save(System.Windows.Window win)
         {
-            if (DataSouce == null || DataSouce.Rows.Count == 0)
+            if (DataSource == null || DataSource.Rows.Count == 0)
             {
                 System.Windows.MessageBox.Show(Core.Proxy.Language.Get("Lang.PleaseCheckTheSata"));
             }
@@ -179,7 +179,7 @@ namespace CM.ViewModels.WIN
                 try
                 {
                     //存在选中数据
-                    DataRow[] rows = (DataSouce as DataTable).Select("IsSelected = True");
+                    DataRow[] rows = (DataSource as DataTable).Select("IsSelected = True");
                     //ExporterExcel
                     ExcelGrid ExcelClass = new ExcelGrid();
                     ExcelClass.Columns.AddRange(this.Columns);
@@ -189,14 +189,14 @@ namespace CM.ViewModels.WIN
                         if (result == MessageBoxResult.OK)
                         {
                             SpeedOfProgress = Core.Proxy.Language.Get("Lang.ExportingPleaseWait");
-                            ExcelClass.ItemSource = DataSouce;
+                            ExcelClass.ItemSource = DataSource;
                         }
                         else return;
                     }
                     else
                     {
                         //只导出选中的数据
-                        ExcelClass.ItemSource = DataSouce.Clone();
+                        ExcelClass.ItemSource = DataSource.Clone();
                         rows.CopyToDataTable(ExcelClass.ItemSource, LoadOption.OverwriteChanges);  //复制数据
                     }
                     if (!string.IsNullOrWhiteSpace(LocalDirectory))
