@@ -179,9 +179,9 @@ namespace CM.Utils
                 {
                     //获取sheet名称
                     ISheet data = sheet;
-                    string SheetName = sheet.SheetName;
+                    string sheetName = sheet.SheetName;
                     //正则提取数字
-                    string area = Regex.Replace(SheetName, "[^0-9]+", "");
+                    string area = Regex.Replace(sheetName, "[^0-9]+", "");
                     //获取第一行列总数
                     IRow headerRow = data.GetRow(data.FirstRowNum);
                     //如果结果表为空
@@ -313,26 +313,26 @@ namespace CM.Utils
                 cell.SetCellValue(dt.Columns[i].ColumnName);
             }
             //创建单元格格式
-            ICellStyle CellStyle = workbook.CreateCellStyle(); 
+            ICellStyle cellStyle = workbook.CreateCellStyle(); 
             //对单元格的格式初始化
             IFont font = workbook.CreateFont(); 
             font.FontHeightInPoints = 12;
             //12号字体
-            CellStyle.SetFont(font);
+            cellStyle.SetFont(font);
             //将字体格式导入
             //生成每个表格成员
             for (int i = 0; i < dt.Rows.Count; ++i)
             {
                 //先构造每行
-                IRow DataRow = sheet.CreateRow(i + 1);
+                IRow dataRow = sheet.CreateRow(i + 1);
                 //再生成每个单元格
                 for (int j = 0; j < dt.Columns.Count; ++j)
                 //对单元格进行修改以及格式化
                 {
-                    ICell DataCell = DataRow.CreateCell(j);
-                    DataCell.SetCellValue(dt.Rows[i][j].ToString());
+                    ICell dataCell = dataRow.CreateCell(j);
+                    dataCell.SetCellValue(dt.Rows[i][j].ToString());
                     //源程序会把格式默认继承表头，下面语句消除省事儿了 
-                    DataRow.Cells[j].CellStyle = CellStyle; 
+                    dataRow.Cells[j].CellStyle = cellStyle; 
                     sheet.AutoSizeColumn(j);
                     //开始匹配单元格宽度 
                     int width = (int)sheet.GetColumnWidth(j) / 256;

@@ -116,8 +116,8 @@ namespace CM.Utils
                 excelGrid.Columns.AddRange(columns);
                 if (data.Length == 0)
                 {   //如果没选择，则询问是否导出全部数据
-                    var msl = MessageBox.Show(Language.Get("Lang.ConfirmExportAll"), Language.Get("Lang.Title.Alert"), MessageBoxButton.OKCancel, MessageBoxImage.Question);
-                    if (msl == MessageBoxResult.OK)
+                    var result = MessageBox.Show(Language.Get("Lang.ConfirmExportAll"), Language.Get("Lang.Title.Alert"), MessageBoxButton.OKCancel, MessageBoxImage.Question);
+                    if (result == MessageBoxResult.OK)
                     {
                         excelGrid.ItemSource = dt;
                     }

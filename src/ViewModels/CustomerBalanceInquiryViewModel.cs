@@ -145,7 +145,7 @@ namespace CM.ViewModels
             try
             {
                 var parameters = new List<dynamic>();
-                string where = "", arrear_where = "";
+                string where = "", arrearWhere = "";
                 if (!string.IsNullOrEmpty(this.ClientName))
                 {
                     where += string.Format($" and upper(client_name) like '%'||?||'%'");
@@ -171,7 +171,7 @@ namespace CM.ViewModels
                 }
                 if (IsArrears)
                 {
-                    arrear_where += string.Format(" and total_arrears>0 ");
+                    arrearWhere += string.Format(" and total_arrears>0 ");
                 }
                 var sql = $@"
                                            select *
@@ -233,7 +233,7 @@ namespace CM.ViewModels
                                                                          on ob.client_id = c. id
                                                                       where 1 = 1
                                                                       order by nlssort(c. name, 'NLS_SORT=SCHINESE_PINYIN_M'))
-                                                              where 1 = 1{where}{arrear_where})  
+                                                              where 1 = 1{where}{arrearWhere})  
                                                 where rownum <= 5000";
                 if (!string.IsNullOrEmpty(sql))
                 {

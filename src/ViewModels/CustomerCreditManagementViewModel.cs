@@ -105,15 +105,15 @@ namespace CM.ViewModels
             }
         }
 
-        private bool? _IsSelectAll = false;
+        private bool? _isSelectAll = false;
 
         public bool? IsSelectAll
         {
-            get { return _IsSelectAll; }
+            get { return _isSelectAll; }
             set
             {
-                _IsSelectAll = value;
-                if (_IsSelectAll.HasValue && this.DataTable != null)
+                _isSelectAll = value;
+                if (_isSelectAll.HasValue && this.DataTable != null)
                 {
                     foreach (DataRow item in this.DataTable.Rows)
                     {

@@ -284,8 +284,8 @@ namespace CM.ViewModels
                             Ids = ids
                         };
                         string json = JsonConvert.SerializeObject(postData);
-                        Result<int?> result1 = DataRequest.Post<int?>("/client/discount/delete", json, 300000, true);
-                        if (result1.Status == "success")
+                        Result<int?> deleteResult = DataRequest.Post<int?>("/client/discount/delete", json, 300000, true);
+                        if (deleteResult.Status == "success")
                         {
                             Toast.Show(Language.Get("Lang.DeleteSuccess"));
                             foreach (DataRow dataRow in list)
@@ -296,7 +296,7 @@ namespace CM.ViewModels
                         }
                         else
                         {
-                            MessageBox.Show(Language.Get("Lang.DeleteFailed") + " " + result1.Message);
+                            MessageBox.Show(Language.Get("Lang.DeleteFailed") + " " + deleteResult.Message);
                         }
                     }
                     catch (Exception e)

@@ -151,10 +151,10 @@ namespace CM.ViewModels
                     row["DES"] = Converter.Convert<string>(item["des"]);
                     row["WEIGHTBEGIN"]= (double?)item["weightBegin"];
                     row["WEIGHTEND"] = (double?)item["weightEnd"];
-                    var filed= (double?)item["fileDiscount"];
+                    var fileDiscount = (double?)item["fileDiscount"];
                     var packageDiscount = (double?)item["pakageDiscount"];
                     var waterDiscount= (double?)item["waterbagDiscount"];
-                    row["FILEDISCOUNT"] = filed == null ? (double?)null : filed * 100;
+                    row["FILEDISCOUNT"] = fileDiscount == null ? (double?)null : fileDiscount * 100;
                     row["PAKAGEDISCOUNT"] = packageDiscount == null ? (double?)null : packageDiscount * 100;
                     row["WATERBAGDISCOUNT"] = waterDiscount == null ? (double?)null : waterDiscount * 100;
                     DataTable.Rows.Add(row);
@@ -213,7 +213,7 @@ namespace CM.ViewModels
                 var des = Converter.Convert<string>(item["DES"]);
                 var weightBegin= Converter.Convert<double?>(item["WEIGHTBEGIN"]);
                 var weightEnd = Converter.Convert<double?>(item["WEIGHTEND"]);
-                var field= Converter.Convert<double?>(item["FILEDISCOUNT"]);
+                var fileDiscount = Converter.Convert<double?>(item["FILEDISCOUNT"]);
                 var packageDiscount= Converter.Convert<double?>(item["PAKAGEDISCOUNT"]);
                 var waterDiscount = Converter.Convert<double?>(item["WATERBAGDISCOUNT"]);
 
@@ -227,17 +227,17 @@ namespace CM.ViewModels
                     MessageBox.Show(Language.Get("Lang.Alert.Required", "Lang.Weight"));
                     return;
                 }
-                if (field == null && packageDiscount == null && waterDiscount==null)
+                if (fileDiscount == null && packageDiscount == null && waterDiscount==null)
                 {
                     MessageBox.Show(Language.Get("Lang.Alert.Required", "Lang.Discount"));
                     return;
                 }
 
-                field = field == null ? (double?)null : field / 100;
+                fileDiscount = fileDiscount == null ? (double?)null : fileDiscount / 100;
                 packageDiscount = packageDiscount == null ? (double?)null : packageDiscount / 100;
                 waterDiscount = waterDiscount == null ? (double?)null : waterDiscount / 100;
 
-                var obj = new { des, weightBegin, weightEnd, fileDiscount=field,pakageDiscount=packageDiscount,waterbagDiscount=waterDiscount };
+                var obj = new { des, weightBegin, weightEnd, fileDiscount,pakageDiscount=packageDiscount,waterbagDiscount=waterDiscount };
                 data.Add(obj);
             }
 

@@ -192,24 +192,24 @@ namespace CM.ViewModels
                 if (dataContent.Count > 0)
                 {
 
-                    MessageBoxResult dr = MessageBox.Show(Core.Proxy.Language.Get("Lang.Alert.ConfirmDeleteSelected", "Lang.Client"), Core.Proxy.Language.Get("Lang.Title.Alert"), MessageBoxButton.OKCancel, MessageBoxImage.Question);
+                    MessageBoxResult messageBoxResult = MessageBox.Show(Core.Proxy.Language.Get("Lang.Alert.ConfirmDeleteSelected", "Lang.Client"), Core.Proxy.Language.Get("Lang.Title.Alert"), MessageBoxButton.OKCancel, MessageBoxImage.Question);
 
-                    if (dr == MessageBoxResult.OK)
+                    if (messageBoxResult == MessageBoxResult.OK)
                     {
                         var updata = new List<object>();
                         foreach (var row in dataContent)
                         {
-                            var dr2 = new Dictionary<string, long>();
-                            dr2.Add("id", long.Parse(row.ToString()));
-                            updata.Add(dr2);
+                            var pair = new Dictionary<string, long>();
+                            pair.Add("id", long.Parse(row.ToString()));
+                            updata.Add(pair);
                         }
 
                         try
                         {
                             string jsonData = JsonConvert.SerializeObject(updata);
-                            var r2 = DataRequest.Post<int?>("/client/delete", jsonData);
+                            var result = DataRequest.Post<int?>("/client/delete", jsonData);
 
-                            if (r2.Status == "success")
+                            if (result.Status == "success")
                             {
                                 Toast.Show(Core.Proxy.Language.Get("Lang.DeleteSuccess"));
 
@@ -217,7 +217,7 @@ namespace CM.ViewModels
                             }
                             else
                             {
-                                MessageBox.Show(Core.Proxy.Language.Get("Lang.DeleteFailed") + " " + r2.Message);
+                                MessageBox.Show(Core.Proxy.Language.Get("Lang.DeleteFailed") + " " + result.Message);
                             }
                         }
                         catch (Exception ex)

@@ -181,28 +181,28 @@ namespace CM.ViewModels.WIN
                     //存在选中数据
                     DataRow[] rows = (DataSource as DataTable).Select("IsSelected = True");
                     //ExporterExcel
-                    ExcelGrid ExcelClass = new ExcelGrid();
-                    ExcelClass.Columns.AddRange(this.Columns);
+                    ExcelGrid excelGrid = new ExcelGrid();
+                    excelGrid.Columns.AddRange(this.Columns);
                     if (rows.Length == 0)
                     {
                         MessageBoxResult result = System.Windows.MessageBox.Show(Core.Proxy.Language.Get("Lang.ConfirmExportAll"), Core.Proxy.Language.Get("Lang.Title.Alert"), MessageBoxButton.OKCancel, MessageBoxImage.Question);
                         if (result == MessageBoxResult.OK)
                         {
                             SpeedOfProgress = Core.Proxy.Language.Get("Lang.ExportingPleaseWait");
-                            ExcelClass.ItemSource = DataSource;
+                            excelGrid.ItemSource = DataSource;
                         }
                         else return;
                     }
                     else
                     {
                         //只导出选中的数据
-                        ExcelClass.ItemSource = DataSource.Clone();
-                        rows.CopyToDataTable(ExcelClass.ItemSource, LoadOption.OverwriteChanges);  //复制数据
+                        excelGrid.ItemSource = DataSource.Clone();
+                        rows.CopyToDataTable(excelGrid.ItemSource, LoadOption.OverwriteChanges);  //复制数据
                     }
                     if (!string.IsNullOrWhiteSpace(LocalDirectory))
                     {
                         SpeedOfProgress = Core.Proxy.Language.Get("Lang.ExportingPleaseWait");
-                        ExcelClass.ToExcel(LocalDirectory, null);
+                        excelGrid.ToExcel(LocalDirectory, null);
                         SpeedOfProgress = Core.Proxy.Language.Get("Lang.ExportSucces");
                         if (Close)
                         {
@@ -240,12 +240,12 @@ namespace CM.ViewModels.WIN
                 save.Filter = "CSV|*.csv";
                 save.DefaultExt = "csv";
             }
-            string fileDirere = System.DateTime.Now.ToString("yyyyMMdd");
+            string fileName = System.DateTime.Now.ToString("yyyyMMdd");
             if (!string.IsNullOrWhiteSpace(Name))
             {
-                fileDirere = Name + "-" + System.DateTime.Now.ToString("yyyyMMdd");
+                fileName = Name + "-" + System.DateTime.Now.ToString("yyyyMMdd");
             }
-            save.FileName = fileDirere;
+            save.FileName = fileName;
             if (save.ShowDialog() == true)
             {
                 LocalDirectory = save.FileName;
