@@ -37,7 +37,7 @@ namespace CM.Data
             get
             {
                 DataTable dt = new DataTable();
-                string strSql = string.Format(@"SELECT distinct m.mark FROM t_merged_cost m where m.mark is not null");
+                string strSql = @"SELECT distinct m.mark FROM t_merged_cost m where m.mark is not null";
                 dt = DataRequest.Query(strSql);
                 if (dt == null)
                 { return null; }
@@ -58,7 +58,7 @@ namespace CM.Data
             get
             {
                 DataTable dt = null;
-                string strSql = string.Format(@"select t.value from t_config t where t.key='cost.type'");
+                string strSql = @"select t.value from t_config t where t.key='cost.type'";
                 string ConfigResult = DataRequest.QueryOne<string>(strSql);
                 string[] sArray = ConfigResult.Split(',');
                 dt = new DataTable();

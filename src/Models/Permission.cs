@@ -40,7 +40,7 @@ namespace CM.Models
         public Permission(string name, bool? isSelected)
         {
             this.Name = name;
-            this.IsSelected = isSelected == true ? true : false;
+            this.IsSelected = isSelected == true;
         }
     }
 }

@@ -53,7 +53,7 @@ namespace CM.Utils
                     }else
                     {
                         //生成客户余额所需勾选列特殊处理
-                        if(map.Key.ToString() == "IsSelected")
+                        if(map.Key == "IsSelected")
                         {
                             rowData[map.Value] = "False";
                         }else
@@ -178,12 +178,11 @@ namespace CM.Utils
                 foreach (ISheet sheet in wb)
                 {
                     //获取sheet名称
-                    ISheet data = sheet;
                     string sheetName = sheet.SheetName;
                     //正则提取数字
                     string area = Regex.Replace(sheetName, "[^0-9]+", "");
                     //获取第一行列总数
-                    IRow headerRow = data.GetRow(data.FirstRowNum);
+                    IRow headerRow = sheet.GetRow(sheet.FirstRowNum);
                     //如果结果表为空
                     if (dt.Rows.Count == 0)
                     {
@@ -193,8 +192,7 @@ namespace CM.Utils
                             //判断添加分区
                             if (i == headerRow.LastCellNum)
                             {
-                                string A = "分区";
-                                dt.Columns.Add(new DataColumn(A));
+                                dt.Columns.Add(new DataColumn("分区"));
                             }
                             else if (obj == null || obj.ToString() == string.Empty)
                             {
@@ -208,9 +206,9 @@ namespace CM.Utils
                         }
                     }
                     //判断避免冗余行
-                    if (data.LastRowNum > 0)
+                    if (sheet.LastRowNum > 0)
                     {
-                        for (int i = (data.FirstRowNum + 1); i <= data.LastRowNum; i++)
+                        for (int i = (sheet.FirstRowNum + 1); i <= sheet.LastRowNum; i++)
                         {
                             //在dt中加入一空行
                             DataRow drNew = dt.NewRow();
@@ -224,7 +222,7 @@ namespace CM.Utils
                                 }
                                 else
                                 {
-                                    drNew[j] = GetValue(data.GetRow(i)?.GetCell(j));
+                                    drNew[j] = GetValue(sheet.GetRow(i)?.GetCell(j));
                                 }
                                 if (drNew[j] != null && drNew[j].ToString() != string.Empty)
                                 {

@@ -18,7 +18,6 @@ namespace CM.Utils
         /// </summary>
         public static bool ToCSV(DataTable dt, string fullFileName)
         {
-            bool b = false;
             string defaultFileName = "";
             if (!string.IsNullOrWhiteSpace(fullFileName))
             {
@@ -47,9 +46,9 @@ namespace CM.Utils
                         for (int i = 0; i < dt.Columns.Count; i++)
                         {
                             //判断是否需要导出数据行
-                            if (dt.Columns[i].ColumnName.ToString() != "IsSelected")
+                            if (dt.Columns[i].ColumnName != "IsSelected")
                             {
-                                data += dt.Columns[i].ColumnName.ToString();
+                                data += dt.Columns[i].ColumnName;
                                 if (i < dt.Columns.Count - 1)
                                 {
                                     data += ",";
@@ -64,7 +63,7 @@ namespace CM.Utils
                             for (int j = 0; j < dt.Columns.Count; j++)
                             {
                                 //判断是否需要导出数据行
-                                if (dt.Columns[j].ColumnName.ToString() != "IsSelected")
+                                if (dt.Columns[j].ColumnName != "IsSelected")
                                 {
                                     string value = dt.Rows[i][j].ToString();
                                     //含逗号、引号或换行的值加引号
@@ -87,13 +86,11 @@ namespace CM.Utils
                 }
                 catch (Exception ex)
                 {
-                    string message = ex.Message;
-                    MessageBox.Show(Language.Get("Lang.ExportFailed") + ":" + message);
+                    MessageBox.Show(Language.Get("Lang.ExportFailed") + ":" + ex.Message);
                     return false;
                 }
             }
-            b = true;
-            return b;
+            return true;
         }
 
         /// <summary>
@@ -135,8 +132,7 @@ namespace CM.Utils
             }
             catch (System.Exception ex)
             {
-                string message = ex.Message;
-                MessageBox.Show(Language.Get("Lang.ExportFailed") + ":" + Language.Get("Lang.CloseFile") + ":" + message);
+                MessageBox.Show(Language.Get("Lang.ExportFailed") + ":" + Language.Get("Lang.CloseFile") + ":" + ex.Message);
                 return;
             }
         }
@@ -199,7 +195,6 @@ namespace CM.Utils
             }
             catch (System.Exception ex)
             {
-                string exmsg = ex.Message;
                 MessageBox.Show(Language.Get("Lang.ExcelError") + ex.Message);
             }
         }

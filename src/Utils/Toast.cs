@@ -8,12 +8,12 @@ namespace CM.Utils
     {
         public static void Show(string s)
         { 
-            ToastWindow toast= new ToastWindow(s, 1.6);
+            new ToastWindow(s, 1.6);
         }
 
         public static void Show(string s,double time)
         {
-            ToastWindow toast = new ToastWindow(s, time);
+            new ToastWindow(s, time);
         }
     }
 }

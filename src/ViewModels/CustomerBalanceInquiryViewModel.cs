@@ -148,30 +148,30 @@ namespace CM.ViewModels
                 string where = "", arrearWhere = "";
                 if (!string.IsNullOrEmpty(this.ClientName))
                 {
-                    where += string.Format($" and upper(client_name) like '%'||?||'%'");
+                    where += " and upper(client_name) like '%'||?||'%'";
                     parameters.Add(this.ClientName.ToUpper());
 
                 }
 
                 if (!string.IsNullOrEmpty(this.ManagerName))
                 {
-                    where += string.Format(" and manager_name like '%'||?||'%'");
+                    where += " and manager_name like '%'||?||'%'";
                     parameters.Add(this.ManagerName);
                 }
                 if (!string.IsNullOrEmpty(this.SettlerName))
                 {
-                    where += string.Format(" and settler_name=?");
+                    where += " and settler_name=?";
                     parameters.Add(this.SettlerName);
                 }
                 var Q_Client = UserPermition.HasPermition("Q_Client");
                 if (Q_Client)
                 {
-                    where += string.Format(" and manager_name=? ");
+                    where += " and manager_name=? ";
                     parameters.Add(Environmental.Name);
                 }
                 if (IsArrears)
                 {
-                    arrearWhere += string.Format(" and total_arrears>0 ");
+                    arrearWhere += " and total_arrears>0 ";
                 }
                 var sql = $@"
                                            select *

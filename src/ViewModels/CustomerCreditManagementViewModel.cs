@@ -9,9 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
-using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Windows;
 
 namespace CM.ViewModels
@@ -150,8 +148,6 @@ namespace CM.ViewModels
         }
         public void Query()
         {
-            String version = FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location).ProductVersion;
-
             if (string.IsNullOrEmpty(this.ClientName))
             {
                 this.ClientId = null;
@@ -162,19 +158,19 @@ namespace CM.ViewModels
                 var parameters = new List<dynamic>();
                 if (!string.IsNullOrEmpty(this.ClientName))
                 {
-                    where += string.Format($" and upper(t.clientname) like '%'||?||'%'");
+                    where += " and upper(t.clientname) like '%'||?||'%'";
                     parameters.Add(this.ClientName.ToUpper());
 
                 }
 
                 if (!string.IsNullOrEmpty(this.ManagerName))
                 {
-                    where += string.Format($" and t.manager_name=?");
+                    where += " and t.manager_name=?";
                     parameters.Add(this.ManagerName);
                 }
                 if (!string.IsNullOrEmpty(this.SettlerName))
                 {
-                    where += string.Format($" and t.settler_name=?");
+                    where += " and t.settler_name=?";
                     parameters.Add(this.SettlerName);
                 }
                 if (IsArrears)
@@ -313,7 +309,7 @@ namespace CM.ViewModels
                         foreach (var id in ids)
                         {
                             Dictionary<string, long> pair = new Dictionary<string, long>();
-                            pair.Add("id", long.Parse(id.ToString()));
+                            pair.Add("id", long.Parse(id));
                             list.Add(pair);
                         }
 

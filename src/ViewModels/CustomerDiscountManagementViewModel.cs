@@ -170,9 +170,6 @@ namespace CM.ViewModels
         }
         public void Query()
         {
-            string curRev = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly().Location).ProductVersion;
-
-
             if (string.IsNullOrEmpty(ClientName))
             {
                 ClientId = null;
@@ -183,19 +180,19 @@ namespace CM.ViewModels
                 var parameters = new List<dynamic>();
                 //区分查询条件
                 if (ClientId != null || !string.IsNullOrEmpty(ClientName)) {
-                    appendSql += string.Format("and upper(c.name)  like '%'||?||'%'");
+                    appendSql += "and upper(c.name)  like '%'||?||'%'";
                     parameters.Add(ClientName.ToUpper());
                 }
                 if (!string.IsNullOrEmpty(ManagerName))
                 {
-                    appendSql += string.Format("and c.manager_name like'%'||?||'%'");
+                    appendSql += "and c.manager_name like'%'||?||'%'";
                     parameters.Add(ManagerName);
                 }
                 //业务员只能查询自己的记录
                 bool isCanViewAll = UserPermition.HasPermition("Q_Client");
                 if (!isCanViewAll)
                 {
-                    appendSql += string.Format("and c.manager_name=? ");
+                    appendSql += "and c.manager_name=? ";
                     parameters.Add(Environmental.Name);
                 }
 
@@ -257,7 +254,6 @@ namespace CM.ViewModels
                 bool? result = customerDiscountDetailWindow.ShowDialog();
                 if (result == true)
                 {
-                    int id = Converter.Convert<int>(Row["ID"]);
                     Query();
                 }
             }

@@ -84,7 +84,7 @@ namespace CM.ViewModels
         {
             get
             {
-                return Row == null ? true : false;
+                return Row == null;
             }
         }
 
@@ -106,9 +106,9 @@ namespace CM.ViewModels
         {
             DataDes = new DynamicDataProvider().Destination;
 
-            QueryCommand = new DelegateCommand(new Action(Query));
-            SaveCommand = new DelegateCommand<Window>(new Action<Window>(Save));
-            CloseCommand = new DelegateCommand<Window>(new Action<Window>(Close));
+            QueryCommand = new DelegateCommand(Query);
+            SaveCommand = new DelegateCommand<Window>(Save);
+            CloseCommand = new DelegateCommand<Window>(Close);
             AddLineCommand = new DelegateCommand(AddLine);
             DeleteLineCommand = new DelegateCommand(DeleteLine);
         }

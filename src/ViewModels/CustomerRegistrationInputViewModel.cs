@@ -83,10 +83,10 @@ namespace CM.ViewModels
             {
                 ClientAuditingAuth = "Collapsed";
             }
-            QueryCommand = new DelegateCommand(new Action(Query));
-            UpdateCommand = new DelegateCommand<Window>(new Action<Window>(Update));
-            UpdateAndSaveCommand = new DelegateCommand<Window>(new Action<Window>(UpdateAndSave));
-            CloseCommand = new DelegateCommand<Window>(new Action<Window>(Close));
+            QueryCommand = new DelegateCommand(Query);
+            UpdateCommand = new DelegateCommand<Window>(Update);
+            UpdateAndSaveCommand = new DelegateCommand<Window>(UpdateAndSave);
+            CloseCommand = new DelegateCommand<Window>(Close);
         }
         /// <summary>
         /// 查询
@@ -166,7 +166,7 @@ namespace CM.ViewModels
                     type = 1,
                 };
                 var data = JsonConvert.SerializeObject(obj);
-                var result = DataRequest.Post<int?>("/client/update", data.ToString(), 300000, true);
+                var result = DataRequest.Post<int?>("/client/update", data, 300000, true);
 
                 if (result.Status == "success")
                 {
@@ -228,7 +228,7 @@ namespace CM.ViewModels
                     type = 2
                 };
                 var data = JsonConvert.SerializeObject(obj);
-                var result = DataRequest.Post<int?>("/client/update", data.ToString(), 300000, true);
+                var result = DataRequest.Post<int?>("/client/update", data, 300000, true);
 
                 if (result.Status == "success")
                 {

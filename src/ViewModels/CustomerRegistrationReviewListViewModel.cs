@@ -98,10 +98,10 @@ namespace CM.ViewModels
 
                 List<object> parameters = new List<object>();
 
-                if (!string.IsNullOrEmpty(MobilePhone)) { sqlConditional += string.Format("AND T .MOBILE_PHONE=? "); parameters.Add(MobilePhone); }
-                if (!string.IsNullOrEmpty(Email)) { sqlConditional += string.Format("AND T .EMAIL=? "); parameters.Add(Email); }
-                if (!string.IsNullOrEmpty(ManagerName)) { sqlConditional += string.Format("AND T .MANAGER_NAME=? "); parameters.Add(ManagerName); }
-                if (!string.IsNullOrEmpty(Name)) { sqlConditional += string.Format("AND (T .NAME like '%'||?||'%')"); parameters.Add(Name); }
+                if (!string.IsNullOrEmpty(MobilePhone)) { sqlConditional += "AND T .MOBILE_PHONE=? "; parameters.Add(MobilePhone); }
+                if (!string.IsNullOrEmpty(Email)) { sqlConditional += "AND T .EMAIL=? "; parameters.Add(Email); }
+                if (!string.IsNullOrEmpty(ManagerName)) { sqlConditional += "AND T .MANAGER_NAME=? "; parameters.Add(ManagerName); }
+                if (!string.IsNullOrEmpty(Name)) { sqlConditional += "AND (T .NAME like '%'||?||'%')"; parameters.Add(Name); }
 
                 if (Sdate != null)
                 {
@@ -121,7 +121,7 @@ namespace CM.ViewModels
 
                 if (clientOwner)
                 {
-                    sqlConditional += string.Format("AND T .MANAGER_NAME=? "); parameters.Add(Core.Proxy.Environmental.Name);
+                    sqlConditional += "AND T .MANAGER_NAME=? "; parameters.Add(Core.Proxy.Environmental.Name);
                 }
 
                 string sql = $@"
@@ -200,7 +200,7 @@ namespace CM.ViewModels
                         foreach (var row in dataContent)
                         {
                             var pair = new Dictionary<string, long>();
-                            pair.Add("id", long.Parse(row.ToString()));
+                            pair.Add("id", long.Parse(row));
                             updata.Add(pair);
                         }
 
@@ -298,14 +298,13 @@ namespace CM.ViewModels
         public void Update()
         {
 
-            int? Id;
-            Id = null;
+            int? id = null;
             if (this.Row != null)
             {
-                Id = Converter.Convert<int?>(this.Row["ID"]);
+                id = Converter.Convert<int?>(this.Row["ID"]);
 
                 var input = new CustomerRegistrationInputWindow();
-                (input.DataContext as CustomerRegistrationInputViewModel).Id = Id;
+                (input.DataContext as CustomerRegistrationInputViewModel).Id = id;
                 var isOk = input.ShowDialog();
 
                 if (isOk == true)

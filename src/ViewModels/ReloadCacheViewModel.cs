@@ -41,10 +41,10 @@ namespace CM.ViewModels
         {
             if (e.Type == LoadingEvent.LoadingEventType.Start)
             {
-                System.Windows.Application.Current.Dispatcher.Invoke((Action)(() =>
+                System.Windows.Application.Current.Dispatcher.Invoke(() =>
                 {
                     Data.Add(new EventItem() { Id = e.Id, Status = ">>" });
-                }));
+                });
             }
             else
             {

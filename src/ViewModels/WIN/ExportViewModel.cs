@@ -179,7 +179,7 @@ namespace CM.ViewModels.WIN
                 try
                 {
                     //存在选中数据
-                    DataRow[] rows = (DataSource as DataTable).Select("IsSelected = True");
+                    DataRow[] rows = DataSource.Select("IsSelected = True");
                     //ExporterExcel
                     ExcelGrid excelGrid = new ExcelGrid();
                     excelGrid.Columns.AddRange(this.Columns);
@@ -221,8 +221,7 @@ namespace CM.ViewModels.WIN
                 }
                 catch(Exception ex)
                 {
-                    string exceptionStr = ex.Message;
-                    SpeedOfProgress = Core.Proxy.Language.Get("Lang.ExportFailure") + ":" + exceptionStr;
+                    SpeedOfProgress = Core.Proxy.Language.Get("Lang.ExportFailure") + ":" + ex.Message;
                 }
             }
         }
