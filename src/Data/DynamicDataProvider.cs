@@ -59,8 +59,8 @@ namespace CM.Data
             {
                 DataTable dt = null;
                 string strSql = @"select t.value from t_config t where t.key='cost.type'";
-                string ConfigResult = DataRequest.QueryOne<string>(strSql);
-                string[] sArray = ConfigResult.Split(',');
+                string configResult = DataRequest.QueryOne<string>(strSql);
+                string[] sArray = configResult.Split(',');
                 dt = new DataTable();
                 dt.Columns.Add("Name", typeof(string));
                 foreach (string item in sArray)

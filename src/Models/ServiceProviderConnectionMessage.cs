@@ -34,16 +34,16 @@ namespace CM.Models
             set
             {
                 _properties = value;
-                var PropertyList = new List<ServiceProviderConnectionProperty>();
+                var propertyList = new List<ServiceProviderConnectionProperty>();
                 foreach (var item in _properties)
                 {
-                    var PropertyItem = new ServiceProviderConnectionProperty();
-                    PropertyItem.Name = item.Key;
-                    PropertyItem.Value = "";
-                    PropertyItem.Memo = item.Value;
-                    PropertyList.Add(PropertyItem);
+                    var propertyItem = new ServiceProviderConnectionProperty();
+                    propertyItem.Name = item.Key;
+                    propertyItem.Value = "";
+                    propertyItem.Memo = item.Value;
+                    propertyList.Add(propertyItem);
                 }
-                this.PropertyList = PropertyList;
+                this.PropertyList = propertyList;
             }
         }
 

@@ -163,8 +163,8 @@ namespace CM.ViewModels
                     where += " and settler_name=?";
                     parameters.Add(this.SettlerName);
                 }
-                var Q_Client = UserPermition.HasPermition("Q_Client");
-                if (Q_Client)
+                var clientOwner = UserPermition.HasPermition("Q_Client");
+                if (clientOwner)
                 {
                     where += " and manager_name=? ";
                     parameters.Add(Environmental.Name);
