@@ -133,14 +133,14 @@ namespace CM.ViewModels
         /// </summary>
         private void DataGridInit()
         {
-            var list = Special;
-            if (string.IsNullOrEmpty(list))
+            var json = Special;
+            if (string.IsNullOrEmpty(json))
             {
                 return;
             }
             DataRow row = null;
 
-            JArray jarr = (JArray)JsonConvert.DeserializeObject(list);
+            JArray jarr = (JArray)JsonConvert.DeserializeObject(json);
 
             if (jarr != null)
             {

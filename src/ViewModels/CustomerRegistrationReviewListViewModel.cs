@@ -196,17 +196,17 @@ namespace CM.ViewModels
 
                     if (messageBoxResult == MessageBoxResult.OK)
                     {
-                        var updata = new List<object>();
+                        var list = new List<object>();
                         foreach (var row in dataContent)
                         {
                             var pair = new Dictionary<string, long>();
                             pair.Add("id", long.Parse(row));
-                            updata.Add(pair);
+                            list.Add(pair);
                         }
 
                         try
                         {
-                            string jsonData = JsonConvert.SerializeObject(updata);
+                            string jsonData = JsonConvert.SerializeObject(list);
                             var result = DataRequest.Post<int?>("/client/delete", jsonData);
 
                             if (result.Status == "success")
