@@ -711,30 +711,32 @@ namespace CM.Data
             Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Start));
             try
             {
-                ConnectedTrackNetwrok = new DataTable();
-                ConnectedTrackNetwrok.Columns.Add("Name", typeof(string));
-                ConnectedTrackNetwrok.Columns.Add("Website", typeof(string));
-                ConnectedTrackNetwrok.Columns.Add("IsSelected", typeof(bool));
+                //先在本地建表，成功后再替换缓存，读取方不会看到建了一半的表
+                var trackNetwork = new DataTable();
+                trackNetwork.Columns.Add("Name", typeof(string));
+                trackNetwork.Columns.Add("Website", typeof(string));
+                trackNetwork.Columns.Add("IsSelected", typeof(bool));
 
                 var result = DataRequest.Post<Dictionary<object, object>>("/data/config/tracking/network", "", 300000, true);
                 if (result.Status == "success")
                 {
                     StringEntry[] serviceFees = new StringEntry[result.Data.Count];
                     //强制添加空选项行
-                    DataRow noneTrackNetwork = ConnectedTrackNetwrok.NewRow();
+                    DataRow noneTrackNetwork = trackNetwork.NewRow();
                     noneTrackNetwork["IsSelected"] = false;
                     noneTrackNetwork["Name"] = Language.Get("Lang.None");
                     noneTrackNetwork["Website"] = Language.Get("Lang.None");
-                    ConnectedTrackNetwrok.Rows.Add(noneTrackNetwork);
+                    trackNetwork.Rows.Add(noneTrackNetwork);
 
                     foreach (var item in result.Data)
                     {
-                        DataRow dr = ConnectedTrackNetwrok.NewRow();
+                        DataRow dr = trackNetwork.NewRow();
                         dr["IsSelected"] = false;
                         dr["Name"] = Converter.Convert<string>(item.Key.ToString());
                         dr["Website"] = Converter.Convert<string>(item.Value.ToString());
-                        ConnectedTrackNetwrok.Rows.Add(dr);
+                        trackNetwork.Rows.Add(dr);
                     }
+                    ConnectedTrackNetwrok = trackNetwork;
                     Info(new LoadingEvent(id, LoadingEvent.LoadingEventType.Success));
                     return Converter.Convert<DataTable>(ConnectedTrackNetwrok);
                 }

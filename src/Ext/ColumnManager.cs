@@ -25,8 +25,8 @@ namespace CM.Ext
 
         public static readonly DependencyProperty TriggerElementProperty
             = DependencyProperty.RegisterAttached("TriggerElement", typeof(object), typeof(ColumnManager), new FrameworkPropertyMetadata(null, OnChanged));
-        public static bool GetTriggerElement(DependencyObject obj) { return (bool)obj.GetValue(TriggerElementProperty); }
-        public static void SetTriggerElement(DependencyObject obj, bool value) { obj.SetValue(TriggerElementProperty, value); }
+        public static object GetTriggerElement(DependencyObject obj) { return obj.GetValue(TriggerElementProperty); }
+        public static void SetTriggerElement(DependencyObject obj, object value) { obj.SetValue(TriggerElementProperty, value); }
 
 
         private static void OnChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
@@ -178,7 +178,7 @@ namespace CM.Ext
 
                         if (selectedColumn != null)
                         {
-                            column.DisplayIndex = x + selectedColumn.DisplayIndex;
+                            column.DisplayIndex = Math.Min(x + selectedColumn.DisplayIndex, columns.Count - 1);
                             column.Visibility = Visibility.Visible;
                             if(selectedColumn.ActualWidth != 0)
                             {
@@ -187,15 +187,15 @@ namespace CM.Ext
                         }
                         else
                         {
-                            column.DisplayIndex = x + len++;
+                            column.DisplayIndex = Math.Min(x + len++, columns.Count - 1);
                             column.Visibility = Visibility.Hidden;
                         }
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ee)
             {
-
+                MessageBox.Show(ee.Message);
             }
         }
     }

@@ -64,5 +64,24 @@ namespace CM.Tests
             Assert.Equal(new[] { LoadingEvent.LoadingEventType.Start, LoadingEvent.LoadingEventType.Failed, LoadingEvent.LoadingEventType.Finish }, _events.Select(e => e.Type).ToArray());
             Assert.Contains("t_currency", _events[1].Message);
         }
+
+        [Fact]
+        public void FailedTrackNetworkRequest_KeepsTheLoadedTable()
+        {
+            Db.Execute("delete from t_config_tracking_network", "insert into t_config_tracking_network (name, website) values ('DHL', 'https://www.dhl.com')");
+            DataCache.LoadConnectedTrackNetwrok();
+            var loaded = DataCache.ConnectedTrackNetwrok;
+            Db.Execute("rename table t_config_tracking_network to t_tracking_away");
+            try
+            {
+                Assert.Null(DataCache.LoadConnectedTrackNetwrok());
+            }
+            finally
+            {
+                Db.Execute("rename table t_tracking_away to t_config_tracking_network");
+            }
+
+            Assert.Same(loaded, DataCache.ConnectedTrackNetwrok);
+        }
     }
 }
