@@ -183,8 +183,8 @@ namespace CM.Utils
                     string area = Regex.Replace(sheetName, "[^0-9]+", "");
                     //获取第一行列总数
                     IRow headerRow = sheet.GetRow(sheet.FirstRowNum);
-                    //如果结果表为空
-                    if (dt.Rows.Count == 0)
+                    //如果结果表还没有列
+                    if (dt.Columns.Count == 0)
                     {
                         for (int i = 0; i < headerRow.LastCellNum + 1; i++)
                         {

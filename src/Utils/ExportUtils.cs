@@ -38,50 +38,52 @@ namespace CM.Utils
                 {
                     if (!string.IsNullOrWhiteSpace(dlg.FileName))
                     {
-                        FileStream stream = new FileStream(dlg.FileName, FileMode.Create, FileAccess.Write);
-
-                        StreamWriter streamWriter = new StreamWriter(stream, System.Text.Encoding.Default);
-                        string data = "";
-                        //写出列名称
-                        for (int i = 0; i < dt.Columns.Count; i++)
+                        using (FileStream stream = new FileStream(dlg.FileName, FileMode.Create, FileAccess.Write))
+                        using (StreamWriter streamWriter = new StreamWriter(stream, System.Text.Encoding.Default))
                         {
-                            //判断是否需要导出数据行
-                            if (dt.Columns[i].ColumnName != "IsSelected")
-                            {
-                                data += dt.Columns[i].ColumnName;
-                                if (i < dt.Columns.Count - 1)
-                                {
-                                    data += ",";
-                                }
-                            }
-                        }
-                        streamWriter.WriteLine(data);
-                        //写出数据
-                        for (int i = 0; i < dt.Rows.Count; i++)
-                        {
-                            data = "";
-                            for (int j = 0; j < dt.Columns.Count; j++)
+                            string data = "";
+                            //最后一个导出的列，其后不再加逗号
+                            int lastColumn = dt.Columns.IndexOf("IsSelected") == dt.Columns.Count - 1 ? dt.Columns.Count - 2 : dt.Columns.Count - 1;
+                            //写出列名称
+                            for (int i = 0; i < dt.Columns.Count; i++)
                             {
                                 //判断是否需要导出数据行
-                                if (dt.Columns[j].ColumnName != "IsSelected")
+                                if (dt.Columns[i].ColumnName != "IsSelected")
                                 {
-                                    string value = dt.Rows[i][j].ToString();
-                                    //含逗号、引号或换行的值加引号
-                                    data += value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
-                                    if (j < dt.Columns.Count - 1)
+                                    data += dt.Columns[i].ColumnName;
+                                    if (i < lastColumn)
                                     {
                                         data += ",";
                                     }
                                 }
                             }
                             streamWriter.WriteLine(data);
+                            //写出数据
+                            for (int i = 0; i < dt.Rows.Count; i++)
+                            {
+                                data = "";
+                                for (int j = 0; j < dt.Columns.Count; j++)
+                                {
+                                    //判断是否需要导出数据行
+                                    if (dt.Columns[j].ColumnName != "IsSelected")
+                                    {
+                                        string value = dt.Rows[i][j].ToString();
+                                        //含逗号、引号或换行的值加引号
+                                        data += value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
+                                        if (j < lastColumn)
+                                        {
+                                            data += ",";
+                                        }
+                                    }
+                                }
+                                streamWriter.WriteLine(data);
+                            }
                         }
-                        streamWriter.Close();
-                        stream.Close();
                         if (MessageBox.Show(Language.Get("Lang.ExportCompletedOpenNow"), Language.Get("Lang.Title.Alert"), MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                         {
                             Process.Start(dlg.FileName);
                         }
+                        return true;
                     }
                 }
                 catch (Exception ex)
@@ -90,7 +92,7 @@ namespace CM.Utils
                     return false;
                 }
             }
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -171,9 +173,9 @@ namespace CM.Utils
             };
             if ((bool)ofDialog.ShowDialog())
             {
-                dt = ExcelHelper.ExcelToTable(ofDialog.FileName, mapping, null);
                 try
                 {
+                    dt = ExcelHelper.ExcelToTable(ofDialog.FileName, mapping, null);
                     return dt;
                 }
                 catch (System.Exception ex)
